@@ -59,6 +59,7 @@ namespace ExaltedControls
         protected Pen m_penBlack = new Pen(Color.Black);
         public DotStatPanel()
         {
+            InitializeComponent();
             this.MaxDots = 5;
             this.NowDots = 1;
             this.Bezeichnung = "nix";
