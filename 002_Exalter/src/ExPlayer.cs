@@ -1022,9 +1022,6 @@ namespace Exalter
                         ExaltedCharacter.fixSonder[tb]));
                 }
 
-                m_motesPersonalSpent = 0;
-                m_motesPeripheralSpent = 0;
-
                 setMotes();
             }
         }

@@ -1,9 +1,9 @@
 /*
  * Central hub form that keeps one character, one editor and one play form for its whole life. On
  * load it reads Props and, if a last file is recorded, loads that character. It then pushes the
- * stored injuries and spent motes into the play form with props2play. The play button hands the
- * character over, replays the stored state, shows the play form modally and copies the resulting
- * state back with play2props. Exit copies that state back once more before closing.
+ * stored injuries and spent motes into the play form with props2play, once. The play button hands
+ * the character over, shows the play form modally and copies the resulting state back with
+ * play2props. Exit copies that state back once more before closing.
  */
 using System;
 using System.Drawing;
@@ -268,9 +268,8 @@ namespace Exalter
         private void butPlay_Click(object sender, EventArgs e)
         {
             // The play form reads whatever character is current, which may still be null when none
-            // was loaded.
+            // was loaded. It keeps its injuries and spent motes from the last play.
             m_playfield.Charakter = m_Character;
-            props2play();
             m_playfield.ShowDialog();
             this.Visible = true;
             play2props();
