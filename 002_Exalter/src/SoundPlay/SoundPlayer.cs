@@ -22,7 +22,7 @@ namespace SoundPlay
         {
             // The base path is the directory of the running assembly, so names given to theFile
             // are relative to it.
-            this.m_basepath = Assembly.GetExecutingAssembly().GetName().CodeBase;
+            this.m_basepath = Assembly.GetExecutingAssembly().Location;
             this.m_basepath = Path.GetDirectoryName(this.m_basepath);
             this.m_stream = null;
             this.m_file = "";
