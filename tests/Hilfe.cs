@@ -4,6 +4,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Exalter;
 using Exalter.Character;
@@ -56,10 +57,18 @@ static class Hilfe
         return finde<Control>(wurzel, name).Text;
     }
 
+    /// <summary>
+    /// What failed inside a dialog handler; the dialog is closed and klick throws it.
+    /// </summary>
+    private static Exception m_fehler;
+
     public static void klick(Control wurzel, string name, int mal = 1)
     {
         Button knopf = finde<Button>(wurzel, name);
         for (int i = 0; i < mal; i++) knopf.PerformClick();
+        Exception fehler = m_fehler;
+        m_fehler = null;
+        if (fehler != null) ExceptionDispatchInfo.Capture(fehler).Throw();
     }
 
     public static void menu(Form form, string text)
@@ -95,7 +104,8 @@ static class Hilfe
             if (form == null) return;
             timer.Stop();
             timer.Dispose();
-            tu(form);
+            try { tu(form); }
+            catch (Exception ex) { m_fehler = ex; form.Close(); }
         };
         timer.Start();
         return timer;
