@@ -158,6 +158,9 @@ public class ControlsTests
             HealthPanel panel = Hilfe.finde<HealthPanel>(form, "healthPanel1");
             Assert.Equal(new[] { 3, 2, 1 }, new[] { panel.Bashes, panel.Lethals, panel.Aggravated });
             Assert.Equal("Abzug 4", panel.Statustext);
+            Bitmap bild = new Bitmap(panel.Width, panel.Height);
+            panel.DrawToBitmap(bild, new Rectangle(0, 0, panel.Width, panel.Height));
+            Assert.Equal(Color.White.ToArgb(), bild.GetPixel(panel.Width - 3, 5).ToArgb());
         }
     }
 }

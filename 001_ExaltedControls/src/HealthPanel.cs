@@ -212,6 +212,8 @@ namespace ExaltedControls
 			{
 				g.DrawImage(m_backfeld.Image, m_backx, m_backy);
 			}
+			else
+				g.Clear(Color.White);
 
 			if (Lines < 1) return;
 			
