@@ -2,7 +2,6 @@
 // sound played through SoundPlayer.
 using System;
 using System.IO;
-using System.Reflection;
 using Exalter;
 using Exalter.Character;
 using SoundPlay;

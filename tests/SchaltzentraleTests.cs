@@ -46,7 +46,7 @@ public class SchaltzentraleTests
     [Fact]
     public void LadenLiestDieGewaehlteDatei()
     {
-        string ordner = Hilfe.neuerOrdner();
+        Hilfe.neuerOrdner();
         string datei = Hilfe.speichereCharakter("Lotus", "lotus.exc");
         using (Schaltzentrale hub = Hilfe.starteHub())
         {
