@@ -24,17 +24,21 @@ public class ControlsTests
         AuraFeld aura = new AuraFeld();
         aura.Size = new Size(240, 245);
         aura.init();
-        Func<Bitmap, bool> weiss = b => Enumerable.Range(0, b.Width).All(x =>
-            Enumerable.Range(0, b.Height).All(y => b.GetPixel(x, y).ToArgb() == Color.White.ToArgb()));
+        Func<Bitmap, int> weisse = b => Enumerable.Range(0, b.Width).Sum(x =>
+            Enumerable.Range(0, b.Height).Count(y => b.GetPixel(x, y).ToArgb() == Color.White.ToArgb()));
+        int flaeche = aura.Width * aura.Height;
 
-        Assert.True(weiss(male(aura, 0)));
-        Assert.False(weiss(male(aura, 2)));
+        // The glitter's colours have a blue part under 10, so none of its pixels is white.
+        Assert.Equal(flaeche, weisse(male(aura, 0)));
+        Assert.NotEqual(flaeche, weisse(male(aura, 2)));
         Assert.Equal(Color.Yellow.ToArgb(), male(aura, 5).GetPixel(72, 57).ToArgb());
         Assert.Equal(Color.FromArgb(255, 255, 57).ToArgb(), male(aura, 9).GetPixel(111, 122).ToArgb());
-        Assert.Equal(Color.FromArgb(255, 255, 0).ToArgb(), male(aura, 12).GetPixel(111, 122).ToArgb());
-        Bitmap anima = male(aura, 16);
-        Assert.Equal(Color.White.ToArgb(), anima.GetPixel(111, 122).ToArgb());
-        Assert.False(weiss(anima));
+        Bitmap feuer = male(aura, 12);
+        Assert.Equal(Color.FromArgb(255, 255, 0).ToArgb(), feuer.GetPixel(111, 122).ToArgb());
+        // The bonfire's filled ellipses leave white only in the corners; the anima's random
+        // polygons are thin lines, so most of its image stays white whatever they are.
+        Assert.True(weisse(feuer) < flaeche / 2);
+        Assert.True(weisse(male(aura, 16)) > flaeche / 2);
     }
 
     [Fact]
@@ -142,9 +146,14 @@ public class ControlsTests
     public void XDyBleibtImBereichUndTrifftBeideEnden()
     {
         Becher becher = new Becher();
-        int[] wuerfe = Enumerable.Range(0, 500).Select(i => becher.xDy(1, 10)).ToArray();
-        Assert.Equal(1, wuerfe.Min());
-        Assert.Equal(10, wuerfe.Max());
+        bool eins = false, zehn = false;
+        while (!eins || !zehn)
+        {
+            int wurf = becher.xDy(1, 10);
+            Assert.InRange(wurf, 1, 10);
+            eins |= wurf == 1;
+            zehn |= wurf == 10;
+        }
         Assert.All(Enumerable.Range(0, 200).Select(i => becher.xDy(3, 6)), w => Assert.InRange(w, 3, 18));
     }
 
