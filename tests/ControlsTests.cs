@@ -101,6 +101,28 @@ public class ControlsTests
     }
 
     [Fact]
+    public void HealthPanelUndDotStatPanelZeichnenTeilflaecheUndNeueGroesseWieGanz()
+    {
+        DotStatPanel dots = new DotStatPanel();
+        dots.Size = new Size(200, 40);
+        Rectangle unten = new Rectangle(0, 20, 200, 20);
+        Assert.Equal(0, Hilfe.abweichungen(Hilfe.male(dots, dots.ClientRectangle), Hilfe.male(dots, unten), unten));
+
+        HealthPanel gross = new HealthPanel();
+        gross.Size = new Size(200, 100);
+        gross.addInjury(2);
+        HealthPanel gewachsen = new HealthPanel();
+        gewachsen.Size = new Size(20, 20);
+        gewachsen.addInjury(2);
+        Hilfe.male(gewachsen, gewachsen.ClientRectangle);
+        gewachsen.Size = gross.Size;
+        Bitmap ganz = Hilfe.male(gross, gross.ClientRectangle);
+        Assert.Equal(0, Hilfe.abweichungen(ganz, Hilfe.male(gewachsen, gewachsen.ClientRectangle), gross.ClientRectangle));
+        unten = new Rectangle(0, 50, 200, 50);
+        Assert.Equal(0, Hilfe.abweichungen(ganz, Hilfe.male(gross, unten), unten));
+    }
+
+    [Fact]
     public void BecherZaehltErfolgeAbGrenzeUndZehnenDoppelt()
     {
         Becher becher = new Becher();

@@ -1,6 +1,7 @@
 // Helpers for the tests: a fresh working folder per test, finding controls by their designer
 // names, pressing buttons and menu items, and answering the modal dialogs the program opens.
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -89,6 +90,31 @@ static class Hilfe
     {
         typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
             .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0) });
+    }
+
+    /// <summary>
+    /// Paints the control on white as a repaint of only ausschnitt does.
+    /// </summary>
+    public static Bitmap male(Control control, Rectangle ausschnitt)
+    {
+        Bitmap bild = new Bitmap(control.Width, control.Height);
+        using (Graphics g = Graphics.FromImage(bild))
+        {
+            g.Clear(Color.White);
+            g.SetClip(ausschnitt);
+            typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new PaintEventArgs(g, ausschnitt) });
+        }
+        return bild;
+    }
+
+    public static int abweichungen(Bitmap a, Bitmap b, Rectangle ausschnitt)
+    {
+        int anzahl = 0;
+        for (int x = ausschnitt.Left; x < ausschnitt.Right; x++)
+            for (int y = ausschnitt.Top; y < ausschnitt.Bottom; y++)
+                if (a.GetPixel(x, y) != b.GetPixel(x, y)) anzahl++;
+        return anzahl;
     }
 
     /// <summary>

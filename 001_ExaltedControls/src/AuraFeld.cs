@@ -63,6 +63,7 @@ namespace ExaltedControls
 			m_backBuffer = new Bitmap(this.Width,this.Height);
 			Graphics g = Graphics.FromImage(m_backBuffer) ;
 			g.Clear(Color.White);
+			g.Dispose();
 			this.Image = m_backBuffer;
 			
 			if (m_glitter[0] == null)
@@ -209,7 +210,8 @@ namespace ExaltedControls
 
 		private void InitializeComponent()
 		{
-			this.AuraTimer = new System.Windows.Forms.Timer();
+			this.components = new System.ComponentModel.Container();
+			this.AuraTimer = new System.Windows.Forms.Timer(this.components);
 			this.SuspendLayout();
 			// 
 			// AuraTimer

@@ -68,7 +68,7 @@ namespace ExaltedControls
         {
             base.OnPaint(e);
             Graphics g = e.Graphics;
-            Rectangle rc = e.ClipRectangle;
+            Rectangle rc = this.ClientRectangle;
             Rectangle rcCap = new Rectangle(rc.X, rc.Y, rc.Width, rc.Height);
             Rectangle rcDot = new Rectangle(rc.X, rc.Y, rc.Width, rc.Height);
             switch (m_DotPosition)
@@ -122,6 +122,8 @@ namespace ExaltedControls
             float y = rcCap.Y + (rcCap.Height - bezSize.Height) / 2;
             //draw the text
             g.DrawString(m_Bezeichnung, font, m_brshBlack, x, y);
+            font.Dispose();
+            if (m_MaxDots == 0) return;
 
             //draw the dots
             double dwidth = rcDot.Width / m_MaxDots;

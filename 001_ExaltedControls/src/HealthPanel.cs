@@ -204,8 +204,12 @@ namespace ExaltedControls
 		 **/
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			if (m_backBuffer == null)
+			if (this.Width < 1 || this.Height < 1) return;
+			if (m_backBuffer == null || m_backBuffer.Size != this.Size)
+			{
+				if (m_backBuffer != null) m_backBuffer.Dispose();
 				m_backBuffer = new Bitmap(this.Width, this.Height);
+			}
 			Graphics g = Graphics.FromImage(m_backBuffer);
 
 			if (m_backfeld != null)
@@ -215,13 +219,13 @@ namespace ExaltedControls
 			else
 				g.Clear(Color.White);
 
-			if (Lines < 1) return;
+			if (Lines < 1) { g.Dispose(); return; }
 			
-			float seite = e.ClipRectangle.Height / Lines;// Die Seitenl‰nge eines Gitterfelds im Gitter
+			float seite = this.ClientRectangle.Height / Lines;// Die Seitenl‰nge eines Gitterfelds im Gitter
 
 			int fonty = (int)(seite*0.6+0.5);
 
-			if (fonty < 3) return;
+			if (fonty < 3) { g.Dispose(); return; }
 
 			Font font = new Font(FontFamily.GenericSansSerif, fonty, FontStyle.Regular);
 
@@ -265,22 +269,22 @@ namespace ExaltedControls
 
 			float totalWidth = columns*seite+labelwidth+1;
 
-			if (totalWidth < 2) return; // Wird in dem Fall nicht handlebar sein.
+			if (totalWidth < 2) { font.Dispose(); g.Dispose(); return; } // Wird in dem Fall nicht handlebar sein.
 
-			if (totalWidth > e.ClipRectangle.Width)
+			if (totalWidth > this.ClientRectangle.Width)
 			{// Wenn die Breite der gewählten seite ungenügend is
-				seite *= ((float)e.ClipRectangle.Width)/totalWidth;
+				seite *= ((float)this.ClientRectangle.Width)/totalWidth;
 				font.Dispose();
 				fonty = (int)(seite*0.6+0.5);
-				if (fonty < 3) return; // handlungsunfähigkeitsgrenze
+				if (fonty < 3) { g.Dispose(); return; } // handlungsunfähigkeitsgrenze
 				font = new Font(FontFamily.GenericSansSerif, fonty, FontStyle.Regular);
 				pos = g.MeasureString(longest, font);
 				labelwidth = pos.Width;
 				totalWidth = columns*seite+labelwidth+1;
 			}
 
-			float posx = e.ClipRectangle.X;
-			float posy = e.ClipRectangle.Y;
+			float posx = this.ClientRectangle.X;
+			float posy = this.ClientRectangle.Y;
 			int size = (int)seite-1;
 			g.DrawString( m_null.Level, font, m_Brush, posx, posy );
 			posx += labelwidth+1;
@@ -299,12 +303,12 @@ namespace ExaltedControls
 				posx += seite;
 				if ((i+1)%5 == 0 && i+1 != m_null.MaxDots)
 				{
-					posx = e.ClipRectangle.X+labelwidth+1;
+					posx = this.ClientRectangle.X+labelwidth+1;
 					posy += seite;
 				}
 			}
 
-			posx = e.ClipRectangle.X;
+			posx = this.ClientRectangle.X;
 			posy += seite;
 			g.DrawString( m_eins.Level, font, m_Brush, posx, posy );
 			posx += labelwidth+1;
@@ -323,12 +327,12 @@ namespace ExaltedControls
 				posx += seite;
 				if ((i+1)%5 == 0 && i+1 != m_eins.MaxDots)
 				{
-					posx = e.ClipRectangle.X+labelwidth+1;
+					posx = this.ClientRectangle.X+labelwidth+1;
 					posy += seite;
 				}
 			}
 
-			posx = e.ClipRectangle.X;
+			posx = this.ClientRectangle.X;
 			posy += seite;
 			g.DrawString( m_zwei.Level, font, m_Brush, posx, posy );
 			posx += labelwidth+1;
@@ -347,12 +351,12 @@ namespace ExaltedControls
 				posx += seite;
 				if ((i+1)%5 == 0 && i+1 != m_zwei.MaxDots)	
 				{
-					posx = e.ClipRectangle.X+labelwidth+1;
+					posx = this.ClientRectangle.X+labelwidth+1;
 					posy += seite;
 				}
 			}
 
-			posx = e.ClipRectangle.X;
+			posx = this.ClientRectangle.X;
 			posy += seite;
 			g.DrawString( m_vier.Level, font, m_Brush, posx, posy );
 			posx += labelwidth+1;
@@ -371,12 +375,12 @@ namespace ExaltedControls
 				posx += seite;
 				if ((i+1)%5 == 0 && i+1 != m_vier.MaxDots)	
 				{
-					posx = e.ClipRectangle.X+labelwidth+1;
+					posx = this.ClientRectangle.X+labelwidth+1;
 					posy += seite;
 				}
 			}
 
-			posx = e.ClipRectangle.X;
+			posx = this.ClientRectangle.X;
 			posy += seite;
 			g.DrawString( m_inc.Level, font, m_Brush, posx, posy );
 			posx += labelwidth+1;
@@ -395,11 +399,13 @@ namespace ExaltedControls
 				posx += seite;
 				if ((i+1)%5 == 0 && i+1 != m_inc.MaxDots)	
 				{
-					posx = e.ClipRectangle.X+labelwidth+1;
+					posx = this.ClientRectangle.X+labelwidth+1;
 					posy += seite;
 				}
 			}
 
+			font.Dispose();
+			g.Dispose();
 e.Graphics.DrawImage(m_backBuffer, 0, 0);
 		}
 
@@ -467,6 +473,9 @@ e.Graphics.DrawImage(m_backBuffer, 0, 0);
 				{
 					components.Dispose();
 				}
+				if (m_backBuffer != null) m_backBuffer.Dispose();
+				m_Brush.Dispose();
+				m_Pen.Dispose();
 			}
 			base.Dispose( disposing );
 		}
