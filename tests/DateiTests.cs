@@ -58,17 +58,25 @@ public class DateiTests
     }
 
     [Fact]
-    public void FehlendeOderKaputteExcDateiLaesstDenCharakterLesbar()
+    public void FehlendeOderKaputteExcDateiWirdGemeldetUndLaesstDenCharakterStehen()
     {
-        Hilfe.neuerOrdner();
+        string ordner = Hilfe.neuerOrdner();
         ExaltedCharacter charakter = new ExaltedCharacter();
-        charakter.load("fehlt.exc");
-        Assert.Equal("NoNi", charakter.CharName);
-        File.WriteAllLines("kaputt.exc", new[] { "Halb", "2", "x" });
-        charakter.load("kaputt.exc");
-        Assert.Equal("Halb", charakter.CharName);
-        Assert.Equal(2, charakter.getStat(enStatType.stAbility, 0).NowDots);
-        Assert.Equal(3, charakter.Waffen.Length);
+        Assert.False(charakter.load("fehlt.exc"));
+        Assert.False(charakter.save(ordner));
+        string kaputt = Path.Combine(ordner, "kaputt.exc");
+        File.WriteAllLines(kaputt, new[] { "Halb", "2", "x" });
+        Assert.False(charakter.load(kaputt));
+
+        File.WriteAllLines("Exalter.ini", new[] { kaputt, "0", "0", "0", "0", "0" });
+        using (Schaltzentrale hub = Hilfe.starteHub())
+        {
+            Assert.Equal("kein Charakter", Hilfe.text(hub, "label1"));
+            Hilfe.klick(hub, "butNeuChar");
+            Hilfe.beimDateiDialog(kaputt);
+            Hilfe.klick(hub, "butLoadChar");
+            Assert.Equal("NoNi", Hilfe.text(hub, "label1"));
+        }
     }
 
     [Fact]

@@ -71,7 +71,7 @@ public class SchaltzentraleTests
     }
 
     [Fact]
-    public void OhneCharakterOeffnenSpeichernUndEditBaseNichts()
+    public void OhneCharakterOeffnenSpeichernEditBaseUndPlayNichts()
     {
         Hilfe.neuerOrdner();
         bool dialog = false;
@@ -81,6 +81,7 @@ public class SchaltzentraleTests
             {
                 Hilfe.klick(hub, "butSaveChar");
                 Hilfe.klick(hub, "butEditChar");
+                Hilfe.klick(hub, "butPlay");
             }
             Assert.False(dialog);
             Assert.Equal("kein Charakter", Hilfe.text(hub, "label1"));
@@ -167,11 +168,6 @@ public class SchaltzentraleTests
         string ordner = Hilfe.neuerOrdner();
         string datei = Path.Combine(ordner, "exit.exc");
         spieleUndBeende(datei);
-        for (int i = 0; i < 10 && !File.Exists("Exalter.ini"); i++)
-        {
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
-        }
         Assert.Equal(new[] { datei, "1", "2", "1", "0", "0" }, File.ReadAllLines("Exalter.ini"));
 
         using (Schaltzentrale hub = Hilfe.starteHub())

@@ -1036,6 +1036,7 @@ namespace Exalter
             set
             {
                 m_motesPersonalSpent = value;
+                setMotes();
             }
         }
 

@@ -18,7 +18,12 @@ namespace Exalter
 
         ~Props()
         {
-            save();
+            try
+            {
+                save();
+            }
+            catch (Exception ex)
+            { Console.WriteLine(ex.Message); }
         }
 
         public void load()
@@ -30,10 +35,11 @@ namespace Exalter
             lethal = 0;
             aggevated = 0;
             
+            StreamReader sr = null;
             try
             {
-                StreamReader sr = new StreamReader("Exalter.ini");
-                lastFile = sr.ReadLine();
+                sr = new StreamReader("Exalter.ini");
+                lastFile = sr.ReadLine() ?? "";
                 String contents = sr.ReadLine();
                 personalMotesSpent = int.Parse(contents);
                 contents = sr.ReadLine();
@@ -48,6 +54,10 @@ namespace Exalter
             }
             catch (Exception ex)
             { Console.WriteLine(ex.Message); }
+            finally
+            {
+                if (sr != null) sr.Close();
+            }
         }
 
         public void save()

@@ -3,7 +3,7 @@
  * load it reads Props and, if a last file is recorded, loads that character. It then pushes the
  * stored injuries and spent motes into the play form with props2play, once. The play button hands
  * the character over, shows the play form modally and copies the resulting state back with
- * play2props. Exit copies that state back once more before closing.
+ * play2props. Exit copies that state back once more and writes Props before closing.
  */
 using System;
 using System.Drawing;
@@ -155,8 +155,10 @@ namespace Exalter
                 // Loading needs an existing character object, so one is created only if none
                 // exists yet.
                 if (m_Character == null) m_Character = new ExaltedCharacter();
-                m_Character.load(m_props.lastFile);
-                setInfo();
+                if (m_Character.load(m_props.lastFile))
+                    setInfo();
+                else
+                    m_Character = null;
             }
             props2play();
         }
@@ -169,10 +171,12 @@ namespace Exalter
             if (m_Character == null)
                 m_Character = new ExaltedCharacter();
             DialogResult r = loadCharacterDialog.ShowDialog();
-            if (r == DialogResult.OK)
+            // A file that fails to load leaves the character and the last file as they were.
+            ExaltedCharacter geladen = new ExaltedCharacter();
+            if (r == DialogResult.OK && geladen.load(loadCharacterDialog.FileName))
             {
                 m_props.lastFile = loadCharacterDialog.FileName;
-                m_Character.load(m_props.lastFile);
+                m_Character = geladen;
             }
             setInfo();
         }
@@ -190,10 +194,9 @@ namespace Exalter
                 return;
             if (m_props.lastFile != "") saveCharacterDialog.FileName = m_props.lastFile;
             DialogResult r = saveCharacterDialog.ShowDialog();
-            if (r == DialogResult.OK)
+            if (r == DialogResult.OK && m_Character.save(saveCharacterDialog.FileName))
             {
                 m_props.lastFile = saveCharacterDialog.FileName;
-                m_Character.save(m_props.lastFile);
             }
         }
 
@@ -207,6 +210,7 @@ namespace Exalter
         private void menuItemExit_Click(object sender, EventArgs e)
         {                                    
             play2props();
+            m_props.save();
             Close();
         }
 
@@ -267,8 +271,9 @@ namespace Exalter
 
         private void butPlay_Click(object sender, EventArgs e)
         {
-            // The play form reads whatever character is current, which may still be null when none
-            // was loaded. It keeps its injuries and spent motes from the last play.
+            // With no character loaded or created, nothing happens. The play form keeps its
+            // injuries and spent motes from the last play.
+            if (m_Character == null) return;
             m_playfield.Charakter = m_Character;
             m_playfield.ShowDialog();
             this.Visible = true;

@@ -2,7 +2,7 @@
  * Draws a labelled row of rating dots as a user control: the label sits on top and OnPaint splits
  * the dot panel's bounds into m_MaxDots equal cells, filling the dots that count as set and
  * outlining the rest. The constructor arguments fix the label text and both counts, and m_DotStyle
- * keeps its round default. Painting reads only these fields and the panel's size.
+ * keeps its round default. Painting reads only these fields and the panel's bounds.
  */
 using System;
 using System.Drawing;
@@ -56,27 +56,27 @@ namespace Exalter.Character
             float fX = rcDeviceClientRect.X + 1;
             float fY = rcDeviceClientRect.Y + 1;
             // The dot is square, so it is centred along the axis with room to spare: with 29-pixel
-            // cells and a 22-pixel panel the diameter is 20, fX becomes (29 - 20) / 2 + 1 = 5.5
-            // and fY stays at the panel's Y plus 1, which is 28.
+            // cells and a 22-pixel panel the diameter is 20, fX becomes the panel's X plus
+            // (29 - 20) / 2 + 1 = 5.5 and fY stays at the panel's Y plus 1, which is 28.
             if (fDeviceClientWidth - 2 > fDeviceClientHeight)
-                fX = (float)((fDeviceClientWidth - fDeviceClientHeight) / 2 + 1);
+                fX = rcDeviceClientRect.X + (float)((fDeviceClientWidth - fDeviceClientHeight) / 2 + 1);
             else
-                fY = (float)((rcDeviceClientRect.Height - fDeviceClientHeight) / 2 + 1);
+                fY = rcDeviceClientRect.Y + (float)((rcDeviceClientRect.Height - fDeviceClientHeight) / 2 + 1);
             int fDotDiameter = (int)fDeviceClientHeight;
             for (int j = 0; j < m_MaxDots; j++)
             {
                 switch (m_DotStyle)
                 {
                     case enDotStyle.dsKugel:
-                        // Dots whose index is up to and including m_NowDots are filled; later ones
-                        // are only outlined.
-                        if (j <= m_NowDots)
+                        // Dots whose index is below m_NowDots are filled; later ones are only
+                        // outlined.
+                        if (j < m_NowDots)
                             graph.FillEllipse(m_brshBlack, (int)fX, (int)fY, (int)fDotDiameter, (int)fDotDiameter);
                         else
                             graph.DrawEllipse(m_penBlack, (int)fX, (int)fY, (int)fDotDiameter, (int)fDotDiameter);
                         break;
                     case enDotStyle.dsQuadrat:
-                        if (j <= m_NowDots)
+                        if (j < m_NowDots)
                             graph.FillRectangle(m_brshBlack, (int)fX, (int)fY, (int)fDotDiameter, (int)fDotDiameter);
                         else
                             graph.DrawRectangle(m_penBlack, (int)fX, (int)fY, (int)fDotDiameter, (int)fDotDiameter);
@@ -103,6 +103,8 @@ namespace Exalter.Character
                 {
                     components.Dispose();
                 }
+                m_brshBlack.Dispose();
+                m_penBlack.Dispose();
             }
             base.Dispose(disposing);
         }

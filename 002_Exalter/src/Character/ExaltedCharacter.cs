@@ -270,11 +270,12 @@ namespace Exalter.Character
             }
         }
 
-        public void load(String datei)
+        public bool load(String datei)
         {
+            StreamReader sr = null;
             try
             {
-                StreamReader sr = new StreamReader(datei);
+                sr = new StreamReader(datei);
                 m_charName = sr.ReadLine();
                 String contents;
                 for (int i = 0; i < m_Abilities.Length; i++)
@@ -319,16 +320,22 @@ namespace Exalter.Character
                 contents = sr.ReadLine();
                 m_comittedPersonal = int.Parse(contents);
                 sr.Close();
+                return true;
             }
             catch (Exception ex)
-            { Console.WriteLine(ex.Message); }
+            { Console.WriteLine(ex.Message); return false; }
+            finally
+            {
+                if (sr != null) sr.Close();
+            }
         }
 
-        public void save(String datei)
+        public bool save(String datei)
         {
+            StreamWriter sw = null;
             try
             {
-                StreamWriter sw = new StreamWriter(datei, false);
+                sw = new StreamWriter(datei, false);
                 sw.Write(m_charName + sw.NewLine);
                 for (int i = 0; i < m_Abilities.Length; i++)
                 {
@@ -370,9 +377,14 @@ namespace Exalter.Character
                 sw.Write(m_comittedPersonal);
                 sw.Write(sw.NewLine);
                 sw.Close();
+                return true;
             }
             catch (Exception ex)
-            { Console.WriteLine(ex.Message); }
+            { Console.WriteLine(ex.Message); return false; }
+            finally
+            {
+                if (sw != null) sw.Close();
+            }
         }
     }
 }

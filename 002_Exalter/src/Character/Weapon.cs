@@ -40,9 +40,8 @@ namespace Exalter.Character
             set 
             { 
                 m_Ability = value;
-                // Only values above 3 set m_extra, as the excess: 4 gives 1 and 5 gives 2, while
-                // lower values leave m_extra as it was.
-                if (m_Ability > 3) m_extra = m_Ability - 3;
+                // m_extra is the excess above 3: 4 gives 1 and 5 gives 2, lower values give 0.
+                m_extra = (m_Ability > 3) ? m_Ability - 3 : 0;
             }
         }
 
