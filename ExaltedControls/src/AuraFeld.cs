@@ -165,7 +165,7 @@ namespace ExaltedControls
 		 **/
 		private void paintShine(Graphics g, Bitmap img)
 		{
-			for (int i = 0; i<5; i++)
+			for (int i = 0; i<m_rects.Length; i++)
 			{
 				m_marks.paint(g, m_rects[i], i);
 			}

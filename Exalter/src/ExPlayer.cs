@@ -1282,8 +1282,7 @@ namespace Exalter
         {
             get
             {
-                // StatType.Attribute index: STR(0)
-                int wurf = m_charakter.getStat(enStatType.stAttribute, 0).NowDots
+                int wurf = m_charakter.getStat(enStatType.stAttribute, (int)enAttribute.stStrength).NowDots
                     + Schadensart
                     + Angriffserfolge
                     + (int)numericUpDownKampf.Value
@@ -1297,10 +1296,9 @@ namespace Exalter
         {
             get
             {
-                // StatType.Attribute index: STR(0) DEX(1)	STA(2)
                 return (int)System.Math.Ceiling(
-                    (m_charakter.getStat(enStatType.stAttribute, 1).NowDots
-                        + m_charakter.getStat(enStatType.stAbility, 17).NowDots
+                    (m_charakter.getStat(enStatType.stAttribute, (int)enAttribute.stDexterity).NowDots
+                        + m_charakter.getStat(enStatType.stAbility, (int)enAbility.stDodge).NowDots
                         + m_charakter.Essence) / 2.0)
                     - MobPen;
             }
@@ -1337,7 +1335,7 @@ namespace Exalter
                 
                 return (int)System.Math.Ceiling(
                     (tmpWaffe.Defence
-                        + m_charakter.getStat(enStatType.stAttribute, 1).NowDots
+                        + m_charakter.getStat(enStatType.stAttribute, (int)enAttribute.stDexterity).NowDots
                         + tmpWaffe.AbilityValue(m_charakter)) / 2.0);
             }
         }
@@ -1346,8 +1344,8 @@ namespace Exalter
         {
             get
             {
-                int wurf = m_charakter.getStat(enStatType.stAttribute, 1).NowDots
-                + m_charakter.getStat(enStatType.stAbility, 17).NowDots
+                int wurf = m_charakter.getStat(enStatType.stAttribute, (int)enAttribute.stDexterity).NowDots
+                + m_charakter.getStat(enStatType.stAbility, (int)enAbility.stDodge).NowDots
                 + (int)numericUpDownKampf.Value
                 - (checkBoxKampfHealth.Checked ? this.theHealthPanel.Abzug : 0);
 
@@ -1364,7 +1362,7 @@ namespace Exalter
         {
             get
             {
-                int wurf = m_charakter.getStat(enStatType.stAttribute, 2).NowDots
+                int wurf = m_charakter.getStat(enStatType.stAttribute, (int)enAttribute.stStamina).NowDots
                 + (int)numericUpDownKampf.Value
                 - (checkBoxKampfHealth.Checked ? this.theHealthPanel.Abzug : 0);
                 if (comboBoxArmor.SelectedIndex > 0)
@@ -1380,7 +1378,7 @@ namespace Exalter
         {
             get
             {
-                int wurf = (int)System.Math.Ceiling(m_charakter.getStat(enStatType.stAttribute, 2).NowDots / 2.0)
+                int wurf = (int)System.Math.Ceiling(m_charakter.getStat(enStatType.stAttribute, (int)enAttribute.stStamina).NowDots / 2.0)
                 + (int)numericUpDownKampf.Value
                 - (checkBoxKampfHealth.Checked ? this.theHealthPanel.Abzug : 0);
                 if (comboBoxArmor.SelectedIndex > 0)
@@ -1420,7 +1418,7 @@ namespace Exalter
                 var tmpWaffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
 
                 int wurf = tmpWaffe.Angriff
-                + m_charakter.getStat(enStatType.stAttribute, 1).NowDots
+                + m_charakter.getStat(enStatType.stAttribute, (int)enAttribute.stDexterity).NowDots
                 + tmpWaffe.AbilityValue(m_charakter)
                 + (int)numericUpDownKampf.Value
                 - (checkBoxKampfHealth.Checked ? this.theHealthPanel.Abzug : 0);
@@ -1474,7 +1472,7 @@ namespace Exalter
 
                 int wurf =
                     tmpWaffe.Defence
-                    + m_charakter.getStat(enStatType.stAttribute, 1).NowDots
+                    + m_charakter.getStat(enStatType.stAttribute, (int)enAttribute.stDexterity).NowDots
                     + tmpWaffe.AbilityValue(m_charakter)
                     + (int)numericUpDownKampf.Value
                     - (checkBoxKampfHealth.Checked ? this.theHealthPanel.Abzug : 0);

@@ -110,7 +110,7 @@ namespace Exalter.Character
 
         internal int BaseIni
         {
-            get { return m_Attributes[1].NowDots + m_Attributes[8].NowDots + Essence; }
+            get { return m_Attributes[(int)enAttribute.stDexterity].NowDots + m_Attributes[(int)enAttribute.stWits].NowDots + Essence; }
         }
    
         internal int PersonalMotes
@@ -156,7 +156,7 @@ namespace Exalter.Character
         public ExaltedCharacter()
         {
             m_charName = "NoNi";
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < m_Attributes.Length; i++)
             {
                 m_Attributes[i] = new DotStatD();
                 m_Attributes[i].Bezeichnung = ExaltedCharacter.fixAttribute[i];
@@ -167,20 +167,20 @@ namespace Exalter.Character
                 m_Abilities[i].MaxDots = 5;
                 m_Abilities[i].NowDots = 0;
             }
-            for (int i = 9; i < m_Abilities.Length; i++)
+            for (int i = m_Attributes.Length; i < m_Abilities.Length; i++)
             {
                 m_Abilities[i] = new DotStatD();
                 m_Abilities[i].Bezeichnung = fixAbility[i];
                 m_Abilities[i].MaxDots = 5;
                 m_Abilities[i].NowDots = 0;
             }
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < m_health.Length; i++)
             {
                 m_health[i] = new HealthLevel();
                 m_health[i].MaxDots = 1;
             }
-            m_health[1].MaxDots = 2;
-            m_health[2].MaxDots = 2;
+            this.HealthEins.MaxDots = 2;
+            this.HealthZwei.MaxDots = 2;
             //StrikingWaffen
             m_Waffen = new Weapon[3];
             m_Waffen[0] = new Weapon();

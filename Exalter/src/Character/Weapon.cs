@@ -48,8 +48,8 @@ namespace Exalter.Character
         public int AbilityValue(ExaltedCharacter chr)
         {
             // With m_extra at 1 the result is the character's Essence plus the current dots of
-            // ability stat 2; every other case reads the ability stat at the stored number itself.
-            if (m_extra == 1) return (chr.Essence + chr.getStat(enStatType.stAbility, 2).NowDots);
+            // Melee; every other case reads the ability stat at the stored number itself.
+            if (m_extra == 1) return (chr.Essence + chr.getStat(enStatType.stAbility, (int)enAbility.stMelee).NowDots);
             return chr.getStat(enStatType.stAbility, this.Ability).NowDots;
         }
 
@@ -91,7 +91,7 @@ namespace Exalter.Character
 
         public Weapon()
         {
-            for (int i = 0; i < 3; i++) this.m_Schaden[i] = -1;
+            for (int i = 0; i < m_Schaden.Length; i++) this.m_Schaden[i] = -1;
         }
         internal void load(StreamReader sr)
         {
