@@ -969,20 +969,20 @@ namespace Exalter
                 m_charakter = value;
 
                 comboBoxKampfwaffe.Items.Clear();
-                for (int ti = 0; ti < m_charakter.Waffen.Length; ti++)
+                for (int i = 0; i < m_charakter.Waffen.Length; i++)
                 {
                     comboBoxKampfwaffe.Items.Add(string.Format(
                         "{0} ({1})",
-                        m_charakter.Waffen[ti].Waffe,
-                        m_charakter.Waffen[ti].Speed));
+                        m_charakter.Waffen[i].Waffe,
+                        m_charakter.Waffen[i].Speed));
                 }
 
                 comboBoxKampfwaffe.SelectedIndex = 1;
 
                 comboBoxArmor.Items.Clear();
-                for (int ti = 0; ti < m_charakter.Armor.Length; ti++)
+                for (int i = 0; i < m_charakter.Armor.Length; i++)
                 {
-                    comboBoxArmor.Items.Add(m_charakter.Armor[ti].Ruestung);
+                    comboBoxArmor.Items.Add(m_charakter.Armor[i].Ruestung);
                 }
 
                 comboBoxArmor.SelectedIndex = 0;
@@ -994,32 +994,32 @@ namespace Exalter
 
                 comboBoxAbility.Items.Clear();
 
-                for (int ta = 0; ta < ExaltedCharacter.fixAbility.Length; ta++)
+                for (int i = 0; i < ExaltedCharacter.fixAbility.Length; i++)
                 {
                     comboBoxAbility.Items.Add(string.Format(
                         "{0} {1}",
-                        ExaltedCharacter.fixAbility[ta],
-                        m_charakter.getStat(enStatType.stAbility, ta).NowDots));
+                        ExaltedCharacter.fixAbility[i],
+                        m_charakter.getStat(enStatType.stAbility, i).NowDots));
                 }
 
                 comboBoxAttribute.Items.Clear();
 
-                for (int tb = 0; tb < ExaltedCharacter.fixAttribute.Length; tb++)
+                for (int i = 0; i < ExaltedCharacter.fixAttribute.Length; i++)
                 {
                     comboBoxAttribute.Items.Add(string.Format(
                         "{0} {1}",
-                        ExaltedCharacter.fixAttribute[tb],
-                        m_charakter.getStat(enStatType.stAttribute, tb).NowDots));
+                        ExaltedCharacter.fixAttribute[i],
+                        m_charakter.getStat(enStatType.stAttribute, i).NowDots));
                 }
 
                 comboBoxSonder.Items.Clear();
 
-                for (int tb = 0; tb < ExaltedCharacter.fixSonder.Length; tb++)
+                for (int i = 0; i < ExaltedCharacter.fixSonder.Length; i++)
                 {
                     comboBoxSonder.Items.Add(string.Format(
                         "{1} {0}",
-                        m_charakter.SonstWert[tb],
-                        ExaltedCharacter.fixSonder[tb]));
+                        m_charakter.SonstWert[i],
+                        ExaltedCharacter.fixSonder[i]));
                 }
 
                 setMotes();
@@ -1058,16 +1058,16 @@ namespace Exalter
         {
             if (m_charakter != null)
             {
-                int tc = m_charakter.FreePeripheralMotes;
+                int frei = m_charakter.FreePeripheralMotes;
                 labEssPeripheral.Text = string.Format(
                     "{0} von {1}",
-                    tc - m_motesPeripheralSpent,
-                    tc);
-                tc = m_charakter.FreePersonalMotes;
+                    frei - m_motesPeripheralSpent,
+                    frei);
+                frei = m_charakter.FreePersonalMotes;
                 labEssPersonal.Text = string.Format(
                     "{0} von {1}",
-                    tc - m_motesPersonalSpent,
-                    tc);
+                    frei - m_motesPersonalSpent,
+                    frei);
             }
 
             m_auraFeld.MotesSpent = m_motesPeripheralSpent;
@@ -1282,13 +1282,11 @@ namespace Exalter
         {
             get
             {
-                int wurf = m_charakter.getStat(enStatType.stAttribute, (int)enAttribute.stStrength).NowDots
+                return m_charakter.getStat(enStatType.stAttribute, (int)enAttribute.stStrength).NowDots
                     + Schadensart
                     + Angriffserfolge
                     + (int)numericUpDownKampf.Value
                     - (checkBoxKampfHealth.Checked ? this.theHealthPanel.Abzug : 0);
-
-                return wurf;
             }
         }
 
@@ -1326,17 +1324,17 @@ namespace Exalter
                     return 0;
                 }
 
-                var tmpWaffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
+                Weapon waffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
 
-                if (tmpWaffe.istFernwaffe)
+                if (waffe.istFernwaffe)
                 {
                     return 0;
                 }
                 
                 return (int)System.Math.Ceiling(
-                    (tmpWaffe.Defence
+                    (waffe.Defence
                         + m_charakter.getStat(enStatType.stAttribute, (int)enAttribute.stDexterity).NowDots
-                        + tmpWaffe.AbilityValue(m_charakter)) / 2.0);
+                        + waffe.AbilityValue(m_charakter)) / 2.0);
             }
         }
 
@@ -1415,15 +1413,13 @@ namespace Exalter
                     return 0;
                 }
 
-                var tmpWaffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
+                Weapon waffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
 
-                int wurf = tmpWaffe.Angriff
+                return waffe.Angriff
                 + m_charakter.getStat(enStatType.stAttribute, (int)enAttribute.stDexterity).NowDots
-                + tmpWaffe.AbilityValue(m_charakter)
+                + waffe.AbilityValue(m_charakter)
                 + (int)numericUpDownKampf.Value
                 - (checkBoxKampfHealth.Checked ? this.theHealthPanel.Abzug : 0);
-
-                return wurf;
             }
         }
 
@@ -1436,9 +1432,7 @@ namespace Exalter
                     return 0;
                 }
 
-                var tmpWaffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
-
-                return tmpWaffe.Speed;
+                return m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex].Speed;
             }
         }
 
@@ -1446,11 +1440,9 @@ namespace Exalter
         {
             get
             {
-                int wurf = m_charakter.BaseIni
+                return m_charakter.BaseIni
                 + (int)numericUpDownKampf.Value
                 - (checkBoxKampfHealth.Checked ? this.theHealthPanel.Abzug : 0);
-
-                return wurf;
             }
         }
 
@@ -1463,21 +1455,19 @@ namespace Exalter
                     return 0;
                 }
 
-                var tmpWaffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
+                Weapon waffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
 
-                if (tmpWaffe.istFernwaffe)
+                if (waffe.istFernwaffe)
                 {
                     return 0;
                 }
 
-                int wurf =
-                    tmpWaffe.Defence
+                return
+                    waffe.Defence
                     + m_charakter.getStat(enStatType.stAttribute, (int)enAttribute.stDexterity).NowDots
-                    + tmpWaffe.AbilityValue(m_charakter)
+                    + waffe.AbilityValue(m_charakter)
                     + (int)numericUpDownKampf.Value
                     - (checkBoxKampfHealth.Checked ? this.theHealthPanel.Abzug : 0);
-
-                return wurf;
             }
         }
 
@@ -1492,35 +1482,35 @@ namespace Exalter
                 return;
             }
 
-            var tmpWaffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
+            Weapon waffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
 
-            if (tmpWaffe.Schaden[0] >= 0)
+            if (waffe.Schaden[0] >= 0)
             {
                 radioButtonBash.Enabled = true;
                 radioButtonBash.Checked = true;
-                Schadensart = tmpWaffe.Schaden[0];
+                Schadensart = waffe.Schaden[0];
             }
             else
             {
                 radioButtonBash.Enabled = false;
             }
 
-            if (tmpWaffe.Schaden[1] >= 0)
+            if (waffe.Schaden[1] >= 0)
             {
                 radioButtonLethal.Enabled = true;
                 radioButtonLethal.Checked = true;
-                Schadensart = tmpWaffe.Schaden[1];
+                Schadensart = waffe.Schaden[1];
             }
             else
             {
                 radioButtonLethal.Enabled = false;
             }
 
-            if (tmpWaffe.Schaden[2] >= 0)
+            if (waffe.Schaden[2] >= 0)
             {
                 radioButtonAggravated.Enabled = true;
                 radioButtonAggravated.Checked = true;
-                Schadensart = tmpWaffe.Schaden[2];
+                Schadensart = waffe.Schaden[2];
             }
             else
             {
@@ -1546,9 +1536,9 @@ namespace Exalter
                 return;
             }
 
-            var tmpWaffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
+            Weapon waffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
 
-            Schadensart = tmpWaffe.Schaden[2];
+            Schadensart = waffe.Schaden[2];
         }
 
         private void radioButtonBash_CheckedChanged(object sender, System.EventArgs e)
@@ -1558,9 +1548,9 @@ namespace Exalter
                 return;
             }
 
-            var tmpWaffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
+            Weapon waffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
 
-            Schadensart = tmpWaffe.Schaden[0];
+            Schadensart = waffe.Schaden[0];
         }
 
         private void radioButtonLethal_CheckedChanged(object sender, System.EventArgs e)
@@ -1570,9 +1560,9 @@ namespace Exalter
                 return;
             }
 
-            var tmpWaffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
+            Weapon waffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
 
-            Schadensart = tmpWaffe.Schaden[1];
+            Schadensart = waffe.Schaden[1];
         }
 
         private void numericUpDownKampf_ValueChanged(object sender, System.EventArgs e)

@@ -43,26 +43,24 @@ namespace Exalter.Character
             base.OnPaint(e);
 
             Graphics graph = e.Graphics;
-            Rectangle rc = e.ClipRectangle;
-            Rectangle rcPaint = new Rectangle(rc.X, rc.Y, rc.Width, rc.Height);
 
-            Rectangle rcDeviceClientRect = this.dotPanel.Bounds;
+            Rectangle rcDot = this.dotPanel.Bounds;
 
             // Integer division sets each cell's width before it becomes a double: the designer's
             // 147-pixel panel with 5 dots gives 29, and a m_MaxDots of zero throws
             // DivideByZeroException here.
-            double fDeviceClientWidth = rcDeviceClientRect.Width / m_MaxDots;
-            double fDeviceClientHeight = Math.Min(fDeviceClientWidth, rcDeviceClientRect.Height) - 2;
-            float fX = rcDeviceClientRect.X + 1;
-            float fY = rcDeviceClientRect.Y + 1;
+            double dwidth = rcDot.Width / m_MaxDots;
+            double dotsize = Math.Min(dwidth, rcDot.Height) - 2;
+            float fX = rcDot.X + 1;
+            float fY = rcDot.Y + 1;
             // The dot is square, so it is centred along the axis with room to spare: with 29-pixel
             // cells and a 22-pixel panel the diameter is 20, fX becomes the panel's X plus
             // (29 - 20) / 2 + 1 = 5.5 and fY stays at the panel's Y plus 1, which is 28.
-            if (fDeviceClientWidth - 2 > fDeviceClientHeight)
-                fX = rcDeviceClientRect.X + (float)((fDeviceClientWidth - fDeviceClientHeight) / 2 + 1);
+            if (dwidth - 2 > dotsize)
+                fX = rcDot.X + (float)((dwidth - dotsize) / 2 + 1);
             else
-                fY = rcDeviceClientRect.Y + (float)((rcDeviceClientRect.Height - fDeviceClientHeight) / 2 + 1);
-            int fDotDiameter = (int)fDeviceClientHeight;
+                fY = rcDot.Y + (float)((rcDot.Height - dotsize) / 2 + 1);
+            int nSize = (int)dotsize;
             for (int j = 0; j < m_MaxDots; j++)
             {
                 switch (m_DotStyle)
@@ -71,18 +69,18 @@ namespace Exalter.Character
                         // Dots whose index is below m_NowDots are filled; later ones are only
                         // outlined.
                         if (j < m_NowDots)
-                            graph.FillEllipse(m_brshBlack, (int)fX, (int)fY, (int)fDotDiameter, (int)fDotDiameter);
+                            graph.FillEllipse(m_brshBlack, (int)fX, (int)fY, nSize, nSize);
                         else
-                            graph.DrawEllipse(m_penBlack, (int)fX, (int)fY, (int)fDotDiameter, (int)fDotDiameter);
+                            graph.DrawEllipse(m_penBlack, (int)fX, (int)fY, nSize, nSize);
                         break;
                     case enDotStyle.dsQuadrat:
                         if (j < m_NowDots)
-                            graph.FillRectangle(m_brshBlack, (int)fX, (int)fY, (int)fDotDiameter, (int)fDotDiameter);
+                            graph.FillRectangle(m_brshBlack, (int)fX, (int)fY, nSize, nSize);
                         else
-                            graph.DrawRectangle(m_penBlack, (int)fX, (int)fY, (int)fDotDiameter, (int)fDotDiameter);
+                            graph.DrawRectangle(m_penBlack, (int)fX, (int)fY, nSize, nSize);
                         break;
                 }
-                fX += (float)fDeviceClientWidth;
+                fX += (float)dwidth;
             }
 
         }
