@@ -1484,33 +1484,33 @@ namespace Exalter
 
             Weapon waffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
 
-            if (waffe.Schaden[0] >= 0)
+            if (waffe.Schaden[(int)SchadensklasseEnum.skBash] >= 0)
             {
                 radioButtonBash.Enabled = true;
                 radioButtonBash.Checked = true;
-                Schadensart = waffe.Schaden[0];
+                Schadensart = waffe.Schaden[(int)SchadensklasseEnum.skBash];
             }
             else
             {
                 radioButtonBash.Enabled = false;
             }
 
-            if (waffe.Schaden[1] >= 0)
+            if (waffe.Schaden[(int)SchadensklasseEnum.skLethal] >= 0)
             {
                 radioButtonLethal.Enabled = true;
                 radioButtonLethal.Checked = true;
-                Schadensart = waffe.Schaden[1];
+                Schadensart = waffe.Schaden[(int)SchadensklasseEnum.skLethal];
             }
             else
             {
                 radioButtonLethal.Enabled = false;
             }
 
-            if (waffe.Schaden[2] >= 0)
+            if (waffe.Schaden[(int)SchadensklasseEnum.skAggravated] >= 0)
             {
                 radioButtonAggravated.Enabled = true;
                 radioButtonAggravated.Checked = true;
-                Schadensart = waffe.Schaden[2];
+                Schadensart = waffe.Schaden[(int)SchadensklasseEnum.skAggravated];
             }
             else
             {
@@ -1538,7 +1538,7 @@ namespace Exalter
 
             Weapon waffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
 
-            Schadensart = waffe.Schaden[2];
+            Schadensart = waffe.Schaden[(int)SchadensklasseEnum.skAggravated];
         }
 
         private void radioButtonBash_CheckedChanged(object sender, System.EventArgs e)
@@ -1550,7 +1550,7 @@ namespace Exalter
 
             Weapon waffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
 
-            Schadensart = waffe.Schaden[0];
+            Schadensart = waffe.Schaden[(int)SchadensklasseEnum.skBash];
         }
 
         private void radioButtonLethal_CheckedChanged(object sender, System.EventArgs e)
@@ -1562,7 +1562,7 @@ namespace Exalter
 
             Weapon waffe = m_charakter.Waffen[comboBoxKampfwaffe.SelectedIndex];
 
-            Schadensart = waffe.Schaden[1];
+            Schadensart = waffe.Schaden[(int)SchadensklasseEnum.skLethal];
         }
 
         private void numericUpDownKampf_ValueChanged(object sender, System.EventArgs e)

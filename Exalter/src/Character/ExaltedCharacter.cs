@@ -186,7 +186,7 @@ namespace Exalter.Character
             m_Waffen[0] = new Weapon();
             m_Waffen[0].Ability = 1;
             m_Waffen[0].Waffe = "Punch";
-            m_Waffen[0].Schaden[0] = 0;
+            m_Waffen[0].Schaden[(int)SchadensklasseEnum.skBash] = 0;
             m_Waffen[0].Speed = 5;
             m_Waffen[0].Angriff = 1;
             m_Waffen[0].Defence = 2;
@@ -195,7 +195,7 @@ namespace Exalter.Character
             m_Waffen[1] = new Weapon();
             m_Waffen[1].Waffe = "Kick";
             m_Waffen[1].Speed = 5;
-            m_Waffen[1].Schaden[0] = 3;
+            m_Waffen[1].Schaden[(int)SchadensklasseEnum.skBash] = 3;
             m_Waffen[1].Defence = -2;
             m_Waffen[1].Angriff = 0;
             m_Waffen[1].Ability = 1;
@@ -204,7 +204,7 @@ namespace Exalter.Character
             m_Waffen[2] = new Weapon();
             m_Waffen[2].Ability = 1;
             m_Waffen[2].Waffe = "Clinch";
-            m_Waffen[2].Schaden[0] = 0;
+            m_Waffen[2].Schaden[(int)SchadensklasseEnum.skBash] = 0;
             m_Waffen[2].Speed = 6;
             m_Waffen[2].Angriff = 0;
             m_Waffen[2].Defence = 0;

@@ -99,9 +99,9 @@ namespace Exalter.Character
             // non-number throws and leaves the earlier fields already overwritten.
             this.Waffe = sr.ReadLine();
             this.Speed = int.Parse(sr.ReadLine());
-            this.Schaden[0] = int.Parse(sr.ReadLine());
-            this.Schaden[1] = int.Parse(sr.ReadLine());
-            this.Schaden[2] = int.Parse(sr.ReadLine());
+            this.Schaden[(int)SchadensklasseEnum.skBash] = int.Parse(sr.ReadLine());
+            this.Schaden[(int)SchadensklasseEnum.skLethal] = int.Parse(sr.ReadLine());
+            this.Schaden[(int)SchadensklasseEnum.skAggravated] = int.Parse(sr.ReadLine());
             // bool.Parse accepts the True or False text that WriteLine produces for a bool in
             // save.
             this.istFernwaffe = bool.Parse(sr.ReadLine());
@@ -116,9 +116,9 @@ namespace Exalter.Character
         {
             sw.WriteLine(this.Waffe);
             sw.WriteLine(this.Speed);
-            sw.WriteLine(this.Schaden[0]);
-            sw.WriteLine(this.Schaden[1]);
-            sw.WriteLine(this.Schaden[2]);
+            sw.WriteLine(this.Schaden[(int)SchadensklasseEnum.skBash]);
+            sw.WriteLine(this.Schaden[(int)SchadensklasseEnum.skLethal]);
+            sw.WriteLine(this.Schaden[(int)SchadensklasseEnum.skAggravated]);
             sw.WriteLine(this.istFernwaffe);
             sw.WriteLine(this.Defence);
             sw.WriteLine(this.Angriff);
