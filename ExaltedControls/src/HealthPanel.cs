@@ -260,7 +260,7 @@ namespace ExaltedControls
 			}
 
 			pos = g.MeasureString(m_zwei.Level, font);
-			columns = Math.Max(columns, Math.Min(m_zwei.MaxDots,5));;
+			columns = Math.Max(columns, Math.Min(m_zwei.MaxDots,5));
 			if (pos.Width > labelwidth)
 			{
 				labelwidth = pos.Width;
@@ -273,7 +273,7 @@ namespace ExaltedControls
 
 			if (totalWidth > this.ClientRectangle.Width)
 			{// Wenn die Breite der gewählten seite ungenügend is
-				seite *= ((float)this.ClientRectangle.Width)/totalWidth;
+				seite *= this.ClientRectangle.Width/totalWidth;
 				font.Dispose();
 				fonty = (int)(seite*0.6+0.5);
 				if (fonty < 3) { g.Dispose(); return; } // handlungsunfähigkeitsgrenze
@@ -406,7 +406,7 @@ namespace ExaltedControls
 
 			font.Dispose();
 			g.Dispose();
-e.Graphics.DrawImage(m_backBuffer, 0, 0);
+			e.Graphics.DrawImage(m_backBuffer, 0, 0);
 		}
 
 

@@ -23,7 +23,7 @@ namespace ExaltedControls.Ambient
             m_style = style;
             m_from = from;
             m_to = to;
-            m_punkt = new SizeF((float)AuraFeld.m_rnd.Next(w), (float)AuraFeld.m_rnd.Next(h));
+            m_punkt = new SizeF(AuraFeld.m_rnd.Next(w), AuraFeld.m_rnd.Next(h));
             m_move = new SizeF(AuraFeld.rndFloat(from, to), AuraFeld.rndFloat(from, to));
             m_mutation = muta;
         }

@@ -86,7 +86,7 @@ namespace SoundPlay
         {
 
             // load existing file
-            if (!(this.theFile == ""))
+            if (this.theFile != "")
             {
                 string sFilename = Path.Combine(this.m_basepath, this.m_file);
 
