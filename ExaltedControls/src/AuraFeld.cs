@@ -152,7 +152,7 @@ namespace ExaltedControls
 		}
 
 		/**
-		 * Zeichnet einen glˆhenden Aura.
+		 * Zeichnet einen glöhenden Aura.
 		 **/
 		private void paintAura(Graphics g, Bitmap img)
 		{
@@ -160,8 +160,8 @@ namespace ExaltedControls
 		}
 
 		/**
-		 * Zeichnet die Castemarke in alle f¸nf Rechtecke. Hintergrund sollte
-		 * also schon weiﬂ gef¸llt sein.
+		 * Zeichnet die Castemarke in alle fünf Rechtecke. Hintergrund sollte
+		 * also schon weiß gefüllt sein.
 		 **/
 		private void paintShine(Graphics g, Bitmap img)
 		{
@@ -174,7 +174,7 @@ namespace ExaltedControls
 		/**
 		 * Zeichnet golden glitzernde Pixel im Control.
 		 * 
-		 * Wird vom Exalt ben˙tigt, um zu zeigen, dass er Essenz ausgegeben hat.
+		 * Wird vom Exalt benútigt, um zu zeigen, dass er Essenz ausgegeben hat.
 		 **/
 		private void paintGlitter(Bitmap img)
 		{
@@ -193,7 +193,7 @@ namespace ExaltedControls
 		}
 		
 		/// <summary>
-		/// Benˆtigte Methode f¸r die Designerunterstuetzung. 
+		/// Benötigte Methode für die Designerunterstuetzung. 
 		/// Der Inhalt der Methode darf nicht mit dem Code-Editor geaendert werden.
 		/// </summary>
 		protected override void Dispose( bool disposing )

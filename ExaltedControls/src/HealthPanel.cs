@@ -221,7 +221,7 @@ namespace ExaltedControls
 
 			if (Lines < 1) { g.Dispose(); return; }
 			
-			float seite = this.ClientRectangle.Height / Lines;// Die Seitenl‰nge eines Gitterfelds im Gitter
+			float seite = this.ClientRectangle.Height / Lines;// Die Seitenlänge eines Gitterfelds im Gitter
 
 			int fonty = (int)(seite*0.6+0.5);
 
@@ -411,7 +411,7 @@ namespace ExaltedControls
 
 
 		/// <summary>
-		/// Modifiziert das Lebensmessgeraet, verk¸rzt von aller moeglichen Schaden.
+		/// Modifiziert das Lebensmessgeraet, verkürzt von aller moeglichen Schaden.
 		/// </summary>
 		public void setValues(HealthLevel eins, HealthLevel zwei, HealthLevel vier, HealthLevel inc )
 		{
@@ -462,7 +462,7 @@ namespace ExaltedControls
 
 		#region Vom Komponenten-Designer generierter Code
 		/// <summary>
-		/// Benˆtigte Methode f¸r die Designerunterstuetzung.
+		/// Benötigte Methode für die Designerunterstuetzung.
 		/// Der Inhalt der Methode darf nicht mit dem Code-Editor geaendert werden.
 		/// </summary>
 		protected override void Dispose( bool disposing )

@@ -16,7 +16,7 @@ namespace ExaltedControls.Ambient
 
 		
 		/**
-		 * Male die Castemarke in das zur Verf¸gung gestellte Rechteck.
+		 * Male die Castemarke in das zur Verfügung gestellte Rechteck.
 		 **/
 		internal void paint(Graphics gr, Rectangle rec, int caste)
 		{
@@ -101,7 +101,7 @@ namespace ExaltedControls.Ambient
 		}
 
 		/// <summary>
-		/// Bereitet das Kreisk‰stchen vor, indem es entsprechend am Rand abzieht.
+		/// Bereitet das Kreiskästchen vor, indem es entsprechend am Rand abzieht.
 		/// </summary>
 		private Rectangle getSmaller(Rectangle rec, double p)
 		{
