@@ -65,8 +65,8 @@ namespace Exalter
             // DotStatPanels
             // 
             this.m_attribute = makePanels(ExaltedCharacter.fixAttribute, 30);
-            this.m_ability = makePanels(ExaltedCharacter.fixAbility, 30 + 24 * 9);
-            this.m_sonder = makePanels(ExaltedCharacter.fixSonder, 30 + 24 * 34);
+            this.m_ability = makePanels(ExaltedCharacter.fixAbility, 30 + 24 * m_attribute.Length);
+            this.m_sonder = makePanels(ExaltedCharacter.fixSonder, 30 + 24 * (m_attribute.Length + m_ability.Length));
             // 
             // CharEditor
             // 
