@@ -50,7 +50,6 @@ namespace Exalter
                 lethal = int.Parse(contents);
                 contents = sr.ReadLine();
                  aggevated = int.Parse(contents);
-                sr.Close();
             }
             catch (Exception ex)
             { Console.WriteLine(ex.Message); }

@@ -319,7 +319,6 @@ namespace Exalter.Character
                 m_comittedPeripheral = int.Parse(contents);
                 contents = sr.ReadLine();
                 m_comittedPersonal = int.Parse(contents);
-                sr.Close();
                 return true;
             }
             catch (Exception ex)
